@@ -482,7 +482,7 @@ internal sealed partial class InspectorEvents_10_EventProvider : InspectorEvents
 
 	public void Dispose()
 	{
-		this.Finalize();
+		typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 		System.GC.SuppressFinalize(this);
 	}
 }

@@ -119,7 +119,7 @@ internal sealed partial class InspectorsEvents_EventProvider : InspectorsEvents_
 	/// </summary>
 	public void Dispose()
 	{
-		Finalize();
+		typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 		GC.SuppressFinalize(this);
 	}
 }

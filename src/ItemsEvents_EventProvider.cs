@@ -279,7 +279,7 @@ internal sealed partial class ItemsEvents_EventProvider : ItemsEvents_Event, IDi
 	/// </summary>
 	public void Dispose()
 	{
-		Finalize();
+		typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 		GC.SuppressFinalize(this);
 	}
 }

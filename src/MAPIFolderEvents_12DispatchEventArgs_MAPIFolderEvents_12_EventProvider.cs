@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Permissions;
-using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Outlook;
 
 namespace Microsoft.Office.Interop.Outlook
@@ -193,7 +192,7 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

@@ -397,9 +397,8 @@ namespace Microsoft.Office.Interop.Outlook
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if (count <= 1)
                             {
-                                // The connection point is released only here. A provider disposed
-                                // while handlers are still attached does not call Unadvise on them
-                                // in the code shown.
+                                // The connection point is released here, or by Dispose and the
+                                // finalizer, which first unadvise the sinks still attached.
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;

@@ -353,7 +353,7 @@ internal sealed partial class SyncObjectEvents_EventProvider : SyncObjectEvents_
 	/// </summary>
 	public void Dispose()
 	{
-		Finalize();
+		typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 		GC.SuppressFinalize(this);
 	}
 }
