@@ -25,6 +25,28 @@ public interface OlkDateControlEvents
 	void BeforeUpdate(ref bool cancel);
 }
 
+/// <summary>
+/// The .NET events of OlkDateControlEvents; the attribute names the provider that connects them.
+/// </summary>
+[ComEventInterface(typeof(OlkDateControlEvents), typeof(OlkDateControlEvents_EventProvider))]
+public interface OlkDateControlEvents_Event
+{
+	event OlkDateControlEvents_ClickEventHandler Click;
+	event OlkDateControlEvents_DoubleClickEventHandler DoubleClick;
+	event OlkDateControlEvents_MouseDownEventHandler MouseDown;
+	event OlkDateControlEvents_MouseMoveEventHandler MouseMove;
+	event OlkDateControlEvents_MouseUpEventHandler MouseUp;
+	event OlkDateControlEvents_EnterEventHandler Enter;
+	event OlkDateControlEvents_ExitEventHandler Exit;
+	event OlkDateControlEvents_KeyDownEventHandler KeyDown;
+	event OlkDateControlEvents_KeyPressEventHandler KeyPress;
+	event OlkDateControlEvents_KeyUpEventHandler KeyUp;
+	event OlkDateControlEvents_ChangeEventHandler Change;
+	event OlkDateControlEvents_DropButtonClickEventHandler DropButtonClick;
+	event OlkDateControlEvents_AfterUpdateEventHandler AfterUpdate;
+	event OlkDateControlEvents_BeforeUpdateEventHandler BeforeUpdate;
+}
+
 public delegate void OlkDateControlEvents_ClickEventHandler();
 
 public delegate void OlkDateControlEvents_DoubleClickEventHandler();

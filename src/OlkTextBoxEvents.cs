@@ -24,6 +24,27 @@ public interface OlkTextBoxEvents
 	void BeforeUpdate(ref bool Cancel);
 }
 
+/// <summary>
+/// The .NET events of OlkTextBoxEvents; the attribute names the provider that connects them.
+/// </summary>
+[ComEventInterface(typeof(OlkTextBoxEvents), typeof(OlkTextBoxEvents_EventProvider))]
+public interface OlkTextBoxEvents_Event
+{
+	event OlkTextBoxEvents_ClickEventHandler Click;
+	event OlkTextBoxEvents_DoubleClickEventHandler DoubleClick;
+	event OlkTextBoxEvents_MouseDownEventHandler MouseDown;
+	event OlkTextBoxEvents_MouseMoveEventHandler MouseMove;
+	event OlkTextBoxEvents_MouseUpEventHandler MouseUp;
+	event OlkTextBoxEvents_EnterEventHandler Enter;
+	event OlkTextBoxEvents_ExitEventHandler Exit;
+	event OlkTextBoxEvents_KeyDownEventHandler KeyDown;
+	event OlkTextBoxEvents_KeyPressEventHandler KeyPress;
+	event OlkTextBoxEvents_KeyUpEventHandler KeyUp;
+	event OlkTextBoxEvents_ChangeEventHandler Change;
+	event OlkTextBoxEvents_AfterUpdateEventHandler AfterUpdate;
+	event OlkTextBoxEvents_BeforeUpdateEventHandler BeforeUpdate;
+}
+
 public delegate void OlkTextBoxEvents_ClickEventHandler();
 
 public delegate void OlkTextBoxEvents_DoubleClickEventHandler();

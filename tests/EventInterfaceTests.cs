@@ -23,7 +23,8 @@ public sealed class EventInterfaceTests
 		typeof(ExplorerEvents_10_Event), typeof(ExplorersEvents_Event), typeof(InspectorEvents_10_Event),
 		typeof(InspectorsEvents_Event), typeof(ItemEvents_10_Event), typeof(ItemsEvents_Event),
 		typeof(MAPIFolderEvents_12_Event), typeof(NavigationPaneEvents_12_Event), typeof(OlkComboBoxEvents_Event),
-		typeof(OutlookBarShortcutsEvents_Event), typeof(SyncObjectEvents_Event), typeof(_ViewsEvents_Event),
+		typeof(OlkDateControlEvents_Event), typeof(OlkTextBoxEvents_Event), typeof(OutlookBarShortcutsEvents_Event),
+		typeof(SyncObjectEvents_Event), typeof(_ViewsEvents_Event),
 	};
 
 	private static readonly object ChangedObject = new object();
