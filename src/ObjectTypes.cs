@@ -41,6 +41,8 @@ public interface NameSpace
 
 	void Logon(object Profile, object Password, object ShowDialog, object NewSession);
 
+	void Logoff();
+
 	MAPIFolder GetFolderFromID(string EntryIDFolder);
 }
 

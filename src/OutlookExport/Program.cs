@@ -65,6 +65,9 @@ namespace OutlookExport
 					}
 				}
 			}
+
+			// Ends the session that Logon opened.
+			nameSpace.Logoff();
 		}
 
 		// recursive function that lists all folders and sub-folders

@@ -26,6 +26,12 @@ internal sealed class StoreNameSpace : NameSpace
 		m_Root = Path.GetFullPath(root);
 	}
 
+	/// <summary>Ends the session: no folder can be read until the next Logon.</summary>
+	public void Logoff()
+	{
+		m_Root = null;
+	}
+
 	/// <summary>
 	/// The entry ID is the upper-case hex of the folder's path in the store; each of its names must
 	/// be a sub-directory, so an ID that leads out of the store names no folder.
