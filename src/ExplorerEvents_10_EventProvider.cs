@@ -1408,9 +1408,9 @@ namespace Microsoft.Office.Interop.Outlook
 		/// The argument must implement IConnectionPointContainer, or the cast throws
 		/// InvalidCastException. No connection is made here; the lookup waits for the first add.
 		/// </summary>
-		public ExplorerEvents_10_EventProvider(object _ConnectionPointContainer_)
+		public ExplorerEvents_10_EventProvider(object connectionPointContainer)
 		{
-			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)_ConnectionPointContainer_;
+			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer;
 		}
 
 		/// <summary>

@@ -71,15 +71,15 @@ internal sealed partial class ExplorersEvents_EventProvider : ExplorersEvents_Ev
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				while (true)
 				{
-					ExplorersEvents_SinkHelper explorersEvents_SinkHelper = (ExplorersEvents_SinkHelper)m_aEventSinkHelpers[num];
+					ExplorersEvents_SinkHelper explorersEvents_SinkHelper = (ExplorersEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (explorersEvents_SinkHelper.m_NewExplorerDelegate != null && explorersEvents_SinkHelper.m_NewExplorerDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(explorersEvents_SinkHelper.m_dwCookie);
 						// Only the last removal releases the connection point; earlier ones leave
 						// it shared.
@@ -92,8 +92,8 @@ internal sealed partial class ExplorersEvents_EventProvider : ExplorersEvents_Ev
 						m_aEventSinkHelpers = null;
 						break;
 					}
-					num++;
-					if (num >= count)
+					index++;
+					if (index >= count)
 					{
 						return;
 					}

@@ -71,15 +71,15 @@ internal sealed partial class InspectorsEvents_EventProvider : InspectorsEvents_
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				while (true)
 				{
-					InspectorsEvents_SinkHelper inspectorsEvents_SinkHelper = (InspectorsEvents_SinkHelper)m_aEventSinkHelpers[num];
+					InspectorsEvents_SinkHelper inspectorsEvents_SinkHelper = (InspectorsEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (inspectorsEvents_SinkHelper.m_NewInspectorDelegate != null && inspectorsEvents_SinkHelper.m_NewInspectorDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(inspectorsEvents_SinkHelper.m_dwCookie);
 						// Only the last removal releases the connection point; earlier ones leave
 						// it shared.
@@ -92,8 +92,8 @@ internal sealed partial class InspectorsEvents_EventProvider : InspectorsEvents_
 						m_aEventSinkHelpers = null;
 						break;
 					}
-					num++;
-					if (num >= count)
+					index++;
+					if (index >= count)
 					{
 						return;
 					}

@@ -71,15 +71,15 @@ internal sealed partial class ItemsEvents_EventProvider : ItemsEvents_Event, IDi
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				while (true)
 				{
-					ItemsEvents_SinkHelper itemsEvents_SinkHelper = (ItemsEvents_SinkHelper)m_aEventSinkHelpers[num];
+					ItemsEvents_SinkHelper itemsEvents_SinkHelper = (ItemsEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (itemsEvents_SinkHelper.m_ItemAddDelegate != null && itemsEvents_SinkHelper.m_ItemAddDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(itemsEvents_SinkHelper.m_dwCookie);
 						// Count covers sinks for all three events, so the connection point stays
 						// while any item handler remains.
@@ -92,8 +92,8 @@ internal sealed partial class ItemsEvents_EventProvider : ItemsEvents_Event, IDi
 						m_aEventSinkHelpers = null;
 						break;
 					}
-					num++;
-					if (num >= count)
+					index++;
+					if (index >= count)
 					{
 						return;
 					}
@@ -153,15 +153,15 @@ internal sealed partial class ItemsEvents_EventProvider : ItemsEvents_Event, IDi
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				while (true)
 				{
-					ItemsEvents_SinkHelper itemsEvents_SinkHelper = (ItemsEvents_SinkHelper)m_aEventSinkHelpers[num];
+					ItemsEvents_SinkHelper itemsEvents_SinkHelper = (ItemsEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (itemsEvents_SinkHelper.m_ItemChangeDelegate != null && itemsEvents_SinkHelper.m_ItemChangeDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(itemsEvents_SinkHelper.m_dwCookie);
 						if (count > 1)
 						{
@@ -172,8 +172,8 @@ internal sealed partial class ItemsEvents_EventProvider : ItemsEvents_Event, IDi
 						m_aEventSinkHelpers = null;
 						break;
 					}
-					num++;
-					if (num >= count)
+					index++;
+					if (index >= count)
 					{
 						return;
 					}
@@ -233,15 +233,15 @@ internal sealed partial class ItemsEvents_EventProvider : ItemsEvents_Event, IDi
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				while (true)
 				{
-					ItemsEvents_SinkHelper itemsEvents_SinkHelper = (ItemsEvents_SinkHelper)m_aEventSinkHelpers[num];
+					ItemsEvents_SinkHelper itemsEvents_SinkHelper = (ItemsEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (itemsEvents_SinkHelper.m_ItemRemoveDelegate != null && itemsEvents_SinkHelper.m_ItemRemoveDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(itemsEvents_SinkHelper.m_dwCookie);
 						if (count > 1)
 						{
@@ -252,8 +252,8 @@ internal sealed partial class ItemsEvents_EventProvider : ItemsEvents_Event, IDi
 						m_aEventSinkHelpers = null;
 						break;
 					}
-					num++;
-					if (num >= count)
+					index++;
+					if (index >= count)
 					{
 						return;
 					}

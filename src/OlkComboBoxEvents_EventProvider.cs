@@ -57,10 +57,10 @@ namespace Microsoft.Office.Interop.Outlook
         {
             // Monitor.Enter sets this to true only once the lock is actually held. The finally
             // block therefore never exits a lock it did not take.
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 // Binds on first use, or again after the last handler of any event was removed.
                 if ((m_ConnectionPoint == null))
                 {
@@ -82,7 +82,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -97,10 +97,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_Click(OlkComboBoxEvents_ClickEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 // The list is null when nothing is subscribed, which makes the removal a no-op.
                 if ((m_aEventSinkHelpers != null))
                 {
@@ -142,7 +142,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -155,10 +155,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_DoubleClick(OlkComboBoxEvents_DoubleClickEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -172,7 +172,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -185,10 +185,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_DoubleClick(OlkComboBoxEvents_DoubleClickEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -217,7 +217,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -229,10 +229,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_MouseDown(OlkComboBoxEvents_MouseDownEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -246,7 +246,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -259,10 +259,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_MouseDown(OlkComboBoxEvents_MouseDownEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -291,7 +291,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -303,10 +303,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_MouseMove(OlkComboBoxEvents_MouseMoveEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -320,7 +320,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -333,10 +333,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_MouseMove(OlkComboBoxEvents_MouseMoveEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -365,7 +365,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -377,10 +377,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_MouseUp(OlkComboBoxEvents_MouseUpEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -394,7 +394,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -407,10 +407,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_MouseUp(OlkComboBoxEvents_MouseUpEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -439,7 +439,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -451,10 +451,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_Enter(OlkComboBoxEvents_EnterEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -468,7 +468,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -481,10 +481,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_Enter(OlkComboBoxEvents_EnterEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -513,7 +513,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -525,10 +525,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_Exit(OlkComboBoxEvents_ExitEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -542,7 +542,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -555,10 +555,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_Exit(OlkComboBoxEvents_ExitEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -587,7 +587,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -599,10 +599,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_KeyDown(OlkComboBoxEvents_KeyDownEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -616,7 +616,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -629,10 +629,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_KeyDown(OlkComboBoxEvents_KeyDownEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -661,7 +661,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -673,10 +673,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_KeyPress(OlkComboBoxEvents_KeyPressEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -690,7 +690,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -703,10 +703,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_KeyPress(OlkComboBoxEvents_KeyPressEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -735,7 +735,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -747,10 +747,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_KeyUp(OlkComboBoxEvents_KeyUpEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -764,7 +764,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -777,10 +777,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_KeyUp(OlkComboBoxEvents_KeyUpEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -809,7 +809,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -821,10 +821,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_Change(OlkComboBoxEvents_ChangeEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -838,7 +838,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -851,10 +851,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_Change(OlkComboBoxEvents_ChangeEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -883,7 +883,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -895,10 +895,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_DropButtonClick(OlkComboBoxEvents_DropButtonClickEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -912,7 +912,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -925,10 +925,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_DropButtonClick(OlkComboBoxEvents_DropButtonClickEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -957,7 +957,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -969,10 +969,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_AfterUpdate(OlkComboBoxEvents_AfterUpdateEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -986,7 +986,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -999,10 +999,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_AfterUpdate(OlkComboBoxEvents_AfterUpdateEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -1031,7 +1031,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -1043,10 +1043,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void add_BeforeUpdate(OlkComboBoxEvents_BeforeUpdateEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_ConnectionPoint == null))
                 {
                     Init();
@@ -1060,7 +1060,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -1073,10 +1073,10 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public void remove_BeforeUpdate(OlkComboBoxEvents_BeforeUpdateEventHandler handler)
         {
-            bool _Initialized = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref _Initialized);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((m_aEventSinkHelpers != null))
                 {
                     int count = m_aEventSinkHelpers.Count;
@@ -1105,7 +1105,7 @@ namespace Microsoft.Office.Interop.Outlook
             }
             finally
             {
-                if (_Initialized)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }

@@ -79,17 +79,17 @@ internal sealed partial class SyncObjectEvents_EventProvider : SyncObjectEvents_
 			}
 			// Count is read before removal, so count of 1 means the list is now empty.
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				while (true)
 				{
-					SyncObjectEvents_SinkHelper syncObjectEvents_SinkHelper = (SyncObjectEvents_SinkHelper)m_aEventSinkHelpers[num];
+					SyncObjectEvents_SinkHelper syncObjectEvents_SinkHelper = (SyncObjectEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (syncObjectEvents_SinkHelper.m_SyncStartDelegate != null && syncObjectEvents_SinkHelper.m_SyncStartDelegate.Equals(handler))
 					{
 						// The entry leaves the list before Unadvise; if Unadvise throws, the sink
 						// is no longer tracked.
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(syncObjectEvents_SinkHelper.m_dwCookie);
 						// Other sinks remain, so the connection point must stay alive.
 						if (count > 1)
@@ -103,8 +103,8 @@ internal sealed partial class SyncObjectEvents_EventProvider : SyncObjectEvents_
 						m_aEventSinkHelpers = null;
 						break;
 					}
-					num++;
-					if (num >= count)
+					index++;
+					if (index >= count)
 					{
 						return;
 					}
@@ -157,15 +157,15 @@ internal sealed partial class SyncObjectEvents_EventProvider : SyncObjectEvents_
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				while (true)
 				{
-					SyncObjectEvents_SinkHelper syncObjectEvents_SinkHelper = (SyncObjectEvents_SinkHelper)m_aEventSinkHelpers[num];
+					SyncObjectEvents_SinkHelper syncObjectEvents_SinkHelper = (SyncObjectEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (syncObjectEvents_SinkHelper.m_ProgressDelegate != null && syncObjectEvents_SinkHelper.m_ProgressDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(syncObjectEvents_SinkHelper.m_dwCookie);
 						if (count > 1)
 						{
@@ -176,8 +176,8 @@ internal sealed partial class SyncObjectEvents_EventProvider : SyncObjectEvents_
 						m_aEventSinkHelpers = null;
 						break;
 					}
-					num++;
-					if (num >= count)
+					index++;
+					if (index >= count)
 					{
 						return;
 					}
@@ -230,15 +230,15 @@ internal sealed partial class SyncObjectEvents_EventProvider : SyncObjectEvents_
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				while (true)
 				{
-					SyncObjectEvents_SinkHelper syncObjectEvents_SinkHelper = (SyncObjectEvents_SinkHelper)m_aEventSinkHelpers[num];
+					SyncObjectEvents_SinkHelper syncObjectEvents_SinkHelper = (SyncObjectEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (syncObjectEvents_SinkHelper.m_OnErrorDelegate != null && syncObjectEvents_SinkHelper.m_OnErrorDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(syncObjectEvents_SinkHelper.m_dwCookie);
 						if (count > 1)
 						{
@@ -249,8 +249,8 @@ internal sealed partial class SyncObjectEvents_EventProvider : SyncObjectEvents_
 						m_aEventSinkHelpers = null;
 						break;
 					}
-					num++;
-					if (num >= count)
+					index++;
+					if (index >= count)
 					{
 						return;
 					}
@@ -303,15 +303,15 @@ internal sealed partial class SyncObjectEvents_EventProvider : SyncObjectEvents_
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				while (true)
 				{
-					SyncObjectEvents_SinkHelper syncObjectEvents_SinkHelper = (SyncObjectEvents_SinkHelper)m_aEventSinkHelpers[num];
+					SyncObjectEvents_SinkHelper syncObjectEvents_SinkHelper = (SyncObjectEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (syncObjectEvents_SinkHelper.m_SyncEndDelegate != null && syncObjectEvents_SinkHelper.m_SyncEndDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(syncObjectEvents_SinkHelper.m_dwCookie);
 						if (count > 1)
 						{
@@ -322,8 +322,8 @@ internal sealed partial class SyncObjectEvents_EventProvider : SyncObjectEvents_
 						m_aEventSinkHelpers = null;
 						break;
 					}
-					num++;
-					if (num >= count)
+					index++;
+					if (index >= count)
 					{
 						return;
 					}
