@@ -41,7 +41,7 @@ namespace Microsoft.Office.Interop.Outlook
 			};
 			Guid riid = new Guid(array);
 			m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pp;
+			m_ConnectionPoint = pp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 

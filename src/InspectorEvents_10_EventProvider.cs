@@ -28,7 +28,7 @@ internal sealed partial class InspectorEvents_10_EventProvider : InspectorEvents
 	{
 		System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
 		System.Guid theGUID = new System.Guid(new byte[] {
-               (byte)42,(byte)48,(byte)6,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)192,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)0,(byte)70});
+               42,48,6,0,0,0,0,0,192,0,0,0,0,0,0,70});
 		// FindConnectionPoint throws if the container does not expose this event interface. In
 		// that case the connection point stays null and no helper is added.
 		m_ConnectionPointContainer.FindConnectionPoint(ref theGUID, out pConnectionPoint);

@@ -43,22 +43,22 @@ namespace Microsoft.Office.Interop.Outlook
             // The array must hold exactly 16 bytes or that constructor throws.
             byte[] tmpStorageForIid;
             tmpStorageForIid = new byte[16];
-            tmpStorageForIid[0] = ((byte)(43));
-            tmpStorageForIid[1] = ((byte)(48));
-            tmpStorageForIid[2] = ((byte)(6));
-            tmpStorageForIid[3] = ((byte)(0));
-            tmpStorageForIid[4] = ((byte)(0));
-            tmpStorageForIid[5] = ((byte)(0));
-            tmpStorageForIid[6] = ((byte)(0));
-            tmpStorageForIid[7] = ((byte)(0));
-            tmpStorageForIid[8] = ((byte)(192));
-            tmpStorageForIid[9] = ((byte)(0));
-            tmpStorageForIid[10] = ((byte)(0));
-            tmpStorageForIid[11] = ((byte)(0));
-            tmpStorageForIid[12] = ((byte)(0));
-            tmpStorageForIid[13] = ((byte)(0));
-            tmpStorageForIid[14] = ((byte)(0));
-            tmpStorageForIid[15] = ((byte)(70));
+            tmpStorageForIid[0] = 43;
+            tmpStorageForIid[1] = 48;
+            tmpStorageForIid[2] = 6;
+            tmpStorageForIid[3] = 0;
+            tmpStorageForIid[4] = 0;
+            tmpStorageForIid[5] = 0;
+            tmpStorageForIid[6] = 0;
+            tmpStorageForIid[7] = 0;
+            tmpStorageForIid[8] = 192;
+            tmpStorageForIid[9] = 0;
+            tmpStorageForIid[10] = 0;
+            tmpStorageForIid[11] = 0;
+            tmpStorageForIid[12] = 0;
+            tmpStorageForIid[13] = 0;
+            tmpStorageForIid[14] = 0;
+            tmpStorageForIid[15] = 70;
             System.Guid tmpStorageGuid = new System.Guid(tmpStorageForIid);
             // The connection point comes back through the out parameter. If the container has none
             // for this id, the call ends in an exception and neither field below is assigned, so
@@ -66,7 +66,7 @@ namespace Microsoft.Office.Interop.Outlook
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tmpStorageGuid, out pCP);
             // This is assigned only after the lookup succeeds. From then on the add accessors skip
             // Init until the last handler is removed.
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             // A fresh list each time keeps helpers advised before a release apart from the new
             // connection point.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();

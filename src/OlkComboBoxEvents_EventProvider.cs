@@ -35,15 +35,15 @@ namespace Microsoft.Office.Interop.Outlook
             // These sixteen bytes form the interface id that the container is asked for.
             // FindConnectionPoint matches the id exactly, so an id the control does not support
             // makes the lookup fail.
-            System.Guid tmpIID = new System.Guid(new byte[] { (byte)(227), (byte)(114), (byte)(6), (byte)(0), 
-            (byte)(0), (byte)(0), (byte)(0), (byte)(0), (byte)(192), (byte)(0), (byte)(0), (byte)(0), 
-            (byte)(0), (byte)(0), (byte)(0), (byte)(70) });
+            System.Guid tmpIID = new System.Guid(new byte[] { 227, 114, 6, 0, 
+            0, 0, 0, 0, 192, 0, 0, 0, 
+            0, 0, 0, 70 });
             // The id is passed by ref to match the COM signature. A failing HRESULT surfaces here
             // as an exception before either field is assigned, so m_ConnectionPoint stays null and
             // the next add tries the lookup again.
             m_ConnectionPointContainer.FindConnectionPoint(
                 ref tmpIID, out tmpConnectionPoint);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmpConnectionPoint));
+            m_ConnectionPoint = tmpConnectionPoint;
             // A fresh list is created on every bind. Any helpers from an earlier bind were removed
             // before the connection point was cleared.
             m_aEventSinkHelpers = new System.Collections.ArrayList();

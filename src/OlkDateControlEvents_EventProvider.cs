@@ -25,7 +25,7 @@ namespace Microsoft.Office.Interop.Outlook
 
       Guid eventsGuid = new Guid(new byte[] { 0xfb, 0x72, 0x06, 0x00, 0x00, 0x00, 0x00, 0x00, 0xc0, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x46 });
       m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-      m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+      m_ConnectionPoint = connectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 

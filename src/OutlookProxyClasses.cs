@@ -24,7 +24,7 @@ namespace Microsoft.Office.Interop.Outlook
             // this interface. In that case Init leaves the fields unset, and the calling add
             // method fails too.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-            this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+            this.m_ConnectionPoint = ppCP;
             // The list is created together with the connection point. A null list therefore marks
             // the state with no connection, and the remove methods use that as their no-op check.
             this.m_aEventSinkHelpers = new ArrayList();
@@ -255,7 +255,7 @@ namespace Microsoft.Office.Interop.Outlook
             // bytes match those of the other providers.
             Guid guid = new Guid(new byte[] { 0xf3, 0x30, 6, 0, 0, 0, 0, 0, 0xc0, 0, 0, 0, 0, 0, 0, 70 });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-            this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+            this.m_ConnectionPoint = ppCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -359,7 +359,7 @@ namespace Microsoft.Office.Interop.Outlook
             // connection point from the container it was given.
             Guid guid = new Guid(new byte[] { 4, 0x31, 6, 0, 0, 0, 0, 0, 0xc0, 0, 0, 0, 0, 0, 0, 70 });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-            this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+            this.m_ConnectionPoint = ppCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -460,7 +460,7 @@ namespace Microsoft.Office.Interop.Outlook
             // auto-discovery completion.
             Guid guid = new Guid(new byte[] { 5, 0x31, 6, 0, 0, 0, 0, 0, 0xc0, 0, 0, 0, 0, 0, 0, 70 });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-            this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+            this.m_ConnectionPoint = ppCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -20,7 +20,7 @@ namespace Microsoft.Office.Interop.Outlook
 
       Guid eventsGuid = new Guid(new byte[] { 0xa5, 0x30, 0x06, 0x00, 0x00, 0x00, 0x00, 0x00, 0xc0, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x46 });
       m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-      m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+      m_ConnectionPoint = connectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
