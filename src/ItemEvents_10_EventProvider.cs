@@ -1,6 +1,5 @@
 namespace Microsoft.Office.Interop.Outlook
 {
-    using System.Runtime.InteropServices;
     
     
     internal sealed partial class 

@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
-using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
-using System.Security.Permissions;
-using Microsoft.Office.Interop.Outlook;
 
 namespace Microsoft.Office.Interop.Outlook
 {
