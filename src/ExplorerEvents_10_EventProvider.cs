@@ -34,12 +34,11 @@ namespace Microsoft.Office.Interop.Outlook
 		{
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint pp = null;
 			// Guid(byte[]) requires exactly 16 bytes.
-			byte[] array = new byte[16]
+			Guid riid = new Guid(new byte[16]
 			{
 				15, 48, 6, 0, 0, 0, 0, 0, 192, 0,
 				0, 0, 0, 0, 0, 70
-			};
-			Guid riid = new Guid(array);
+			});
 			m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pp);
 			m_ConnectionPoint = pp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();

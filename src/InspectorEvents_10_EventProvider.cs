@@ -525,13 +525,11 @@ public sealed class ExplorerEvents_SinkHelper : ExplorerEvents
 	public void Activate()
 	{
 		if (null != m_ActivateDelegate) m_ActivateDelegate();
-		return;
 	}
 
 	public void FolderSwitch()
 	{
 		if (null != m_FolderSwitchDelegate) m_FolderSwitchDelegate();
-		return;
 	}
 
 	public void BeforeFolderSwitch(object NewFolder, ref bool Cancel)
@@ -539,13 +537,11 @@ public sealed class ExplorerEvents_SinkHelper : ExplorerEvents
 		// Cancel is passed by ref, so a handler that sets it to true hands that value back to the
 		// caller of the sink for the folder switch.
 		if (null != m_BeforeFolderSwitchDelegate) m_BeforeFolderSwitchDelegate(NewFolder, ref Cancel);
-		return;
 	}
 
 	public void ViewSwitch()
 	{
 		if (null != m_ViewSwitchDelegate) m_ViewSwitchDelegate();
-		return;
 	}
 
 	public void BeforeViewSwitch(object NewView, ref bool Cancel)
@@ -553,25 +549,21 @@ public sealed class ExplorerEvents_SinkHelper : ExplorerEvents
 		// As with BeforeFolderSwitch, a handler's change to Cancel reaches the caller of the sink
 		// through the ref parameter.
 		if (null != m_BeforeViewSwitchDelegate) m_BeforeViewSwitchDelegate(NewView, ref Cancel);
-		return;
 	}
 
 	public void Deactivate()
 	{
 		if (null != m_DeactivateDelegate) m_DeactivateDelegate();
-		return;
 	}
 
 	public void SelectionChange()
 	{
 		if (null != m_SelectionChangeDelegate) m_SelectionChangeDelegate();
-		return;
 	}
 
 	public void Close()
 	{
 		if (null != m_CloseDelegate) m_CloseDelegate();
-		return;
 	}
 }
 #pragma warning restore

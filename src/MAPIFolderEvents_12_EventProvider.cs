@@ -30,8 +30,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_BeforeFolderMoveDelegate(MoveTo, ref Cancel);
             }
-            
-            return;
         }
 
         /// <summary>
@@ -44,8 +42,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_BeforeItemMoveDelegate(Item, MoveTo, ref Cancel);
             }
-            
-            return;
         }
 
         internal MAPIFolderEvents_12_SinkHelper()

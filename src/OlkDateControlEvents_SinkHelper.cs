@@ -42,7 +42,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_ClickDelegate != null )
             {
                 this.m_ClickDelegate();
-                return;
             }
         }
 
@@ -51,7 +50,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_DoubleClickDelegate != null )
             {
                 this.m_DoubleClickDelegate();
-                return;
             }
         }
 
@@ -62,7 +60,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_MouseDownDelegate != null )
             {
                 this.m_MouseDownDelegate(button, shift, x, y);
-                return;
             }
         }
 
@@ -73,7 +70,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_MouseMoveDelegate != null )
             {
                 this.m_MouseMoveDelegate(button, shift, x, y);
-                return;
             }
         }
 
@@ -84,7 +80,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_MouseUpDelegate != null )
             {
                 this.m_MouseUpDelegate(button, shift, x, y);
-                return;
             }
         }
 
@@ -93,7 +88,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_EnterDelegate != null )
             {
                 this.m_EnterDelegate();
-                return;
             }
         }
 
@@ -106,7 +100,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_ExitDelegate != null )
             {
                 this.m_ExitDelegate(ref cancel);
-                return;
             }
         }
 
@@ -120,7 +113,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_KeyDownDelegate != null )
             {
                 this.m_KeyDownDelegate(ref keyCode, shift);
-                return;
             }
         }
 
@@ -133,7 +125,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_KeyPressDelegate != null )
             {
                 this.m_KeyPressDelegate(ref keyAscii);
-                return;
             }
         }
 
@@ -143,7 +134,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_KeyUpDelegate != null )
             {
                 this.m_KeyUpDelegate(ref keyCode, shift);
-                return;
             }
         }
 
@@ -152,7 +142,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_ChangeDelegate != null )
             {
                 this.m_ChangeDelegate();
-                return;
             }
         }
 
@@ -161,7 +150,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_DropButtonClickDelegate != null )
             {
                 this.m_DropButtonClickDelegate();
-                return;
             }
         }
 
@@ -170,7 +158,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_AfterUpdateDelegate != null )
             {
                 this.m_AfterUpdateDelegate();
-                return;
             }
         }
 
@@ -182,7 +169,6 @@ namespace Microsoft.Office.Interop.Outlook
             if( m_BeforeUpdateDelegate != null )
             {
                 this.m_BeforeUpdateDelegate(ref cancel);
-                return;
             }
         }
 

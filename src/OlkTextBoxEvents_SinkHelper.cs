@@ -35,8 +35,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_ClickDelegate();
             }
-            
-            return;
         }
 
         public void DoubleClick()
@@ -45,8 +43,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_DoubleClickDelegate();
             }
-            
-            return;
         }
 
         public void MouseDown(OlMouseButton Button, OlShiftState Shift, float X, float Y)
@@ -55,8 +51,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_MouseDownDelegate(Button, Shift, X, Y);
             }
-            
-            return;
         }
 
         public void MouseMove(OlMouseButton Button, OlShiftState Shift, float X, float Y)
@@ -65,8 +59,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_MouseMoveDelegate(Button, Shift, X, Y);
             }
-            
-            return;
         }
 
         public void MouseUp(OlMouseButton Button, OlShiftState Shift, float X, float Y)
@@ -75,8 +67,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_MouseUpDelegate(Button, Shift, X, Y);
             }
-            
-            return;
         }
 
         public void Enter()
@@ -85,8 +75,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_EnterDelegate();
             }
-            
-            return;
         }
 
         /// <summary>
@@ -99,8 +87,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_ExitDelegate(ref Cancel);
             }
-            
-            return;
         }
 
         /// <summary>
@@ -113,8 +99,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_KeyDownDelegate(ref KeyCode, Shift);
             }
-            
-            return;
         }
 
         /// <summary>
@@ -127,8 +111,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_KeyPressDelegate(ref KeyAscii);
             }
-            
-            return;
         }
 
         public void KeyUp(ref int KeyCode, OlShiftState Shift)
@@ -137,8 +119,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_KeyUpDelegate(ref KeyCode, Shift);
             }
-            
-            return;
         }
 
         public void Change()
@@ -147,8 +127,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_ChangeDelegate();
             }
-            
-            return;
         }
 
         public void AfterUpdate()
@@ -157,8 +135,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_AfterUpdateDelegate();
             }
-            
-            return;
         }
 
         /// <summary>
@@ -171,8 +147,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 m_BeforeUpdateDelegate(ref Cancel);
             }
-            
-            return;
         }
 
         /// <summary>
